@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+namespace Elnonia.NativeGallery
+{
+	public class ImagePicker
+	{
+        private static Action<Texture2D> _callback;
+        private static Action<Texture2D> np;
+
+		public static void OpenGallery(Action<Texture2D> callback)
+		{
+			// Only the latest callback is kept. The lambda reads _callback when the pick finishes,
+			// so that newest one receives the result.
+			_callback = callback;
+            AndroidGallery.OpenGallery(tex => _callback(tex));     
+        }
+	}
+}

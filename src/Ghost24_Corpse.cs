@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// This ghost turns to face its target each frame but never changes position.
+/// </summary>
+public class Ghost24_Corpse : Ghost {
+	
+	public Ghost24_Corpse(int level, float chance, int id, int clss, GameObject obj) : base (level, chance, id, clss, obj) {
+	}
+
+	public override void Update () {
+		_targetPos = V3Mult (this._targetPos, noY);
+		_tr.LookAt (_targetPos);
+	}
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// This ghost does nothing per frame and is not created by GhostGenerator.OnEnable.
+/// </summary>
+public class Ghost25_Flyingdutchman : Ghost {
+	
+	public Ghost25_Flyingdutchman(int level, float chance, int id, int clss, GameObject obj) : base (level, chance, id, clss, obj) {
+
+	}
+
+	public override void Update () {
+	}
+
+}

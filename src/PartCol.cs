@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class PartCol : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	/// <summary>
+	/// Unity calls this on particle collisions when collision messages are enabled.
+	/// </summary>
+	void OnParticleCollision(GameObject Coll)
+	{
+		int res = Random.Range(    0    , 100 );
+		Debug.Log("Particle Collision! " + Coll.name);
+	}
+}
