@@ -150,14 +150,3 @@ public class Ghost10_Mummy : Ghost {
 		_targetPos = V3Mult (_targetPos, noY);
 	}
 }
-public class Ghost11_Beauty : Ghost {
-	public Ghost11_Beauty(int level, float chance, int id, int clss, GameObject obj) : base (level, chance, id, clss, obj) {}
-
-	override
-	public void Update() {
-		// Faces the world origin and moves toward the target at 0.5 units per second, stopping
-		// exactly on it.
-		_tr.LookAt(Vector3.zero);
-		_tr.position = Vector3.MoveTowards (_tr.position, _targetPos, 0.5f * Time.deltaTime);
-	}
-}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows a floating "+N" label that flies from the last flash position back to this counter when a
-/// ghost class event arrives.
+/// Shows the plasma count, and a floating "+N" label that flies from the last flash position back to
+/// this counter when a ghost class event arrives.
 /// </summary>
 public class GhostCountSetter : MonoBehaviour
 {
@@ -19,6 +19,7 @@ public class GhostCountSetter : MonoBehaviour
 		label = GetComponent<UILabel>();
 		// Writes back the stored plasma count so the key exists, seeding 50 on first run.
 		PlayerPrefs.SetInt("PlasmaCount", PlayerPrefs.GetInt("PlasmaCount", 50));
+		ShowCount();
 
 		label2 = transform.GetChild(0).GetComponent<UILabel>();
 		label2.text = string.Empty;
@@ -28,12 +29,25 @@ public class GhostCountSetter : MonoBehaviour
 	{
 		GlobalEventManager.flash += SetCount;
 		GlobalEventManager.ghostClass += SetLabel;
+		GlobalEventManager.updatePlasma += AddPlasma;
 	}
 
 	private void OnDisable()
 	{
 		GlobalEventManager.flash -= SetCount;
 		GlobalEventManager.ghostClass -= SetLabel;
+		GlobalEventManager.updatePlasma -= AddPlasma;
+	}
+
+	private void AddPlasma(int count)
+	{
+		PlayerPrefs.SetInt("PlasmaCount", PlayerPrefs.GetInt("PlasmaCount") + count);
+		ShowCount();
+	}
+
+	private void ShowCount()
+	{
+		label.text = PlayerPrefs.GetInt("PlasmaCount").ToString();
 	}
 
 	private void SetLabel(int clss)
@@ -41,6 +55,7 @@ public class GhostCountSetter : MonoBehaviour
 		// Uses posi from the most recent flash event, so a flash must arrive before the ghost
 		// class event for the label to start at the right place.
 		StartCoroutine(LabelAnimator(label,label2,clss,posi));
+		ShowCount();
 		Debug.Log("ghost count");
 	}
 

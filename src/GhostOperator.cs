@@ -69,8 +69,6 @@ public class GhostOperator : MonoBehaviour {
 		// The first ghost appears between 1 and 3 seconds after start.
 		yield return new WaitForSeconds (R (1f, 3f));
 		while (true) {
-			int k = 0;
-
 			Ghost gh;
 			// The draw is repeated until an inactive ghost comes up, so a ghost already on screen
 			// is never reused.
@@ -105,7 +103,7 @@ public class GhostOperator : MonoBehaviour {
 			gh.Activate (newPos, targetPos);
 			// The lifetime of 5 to 15 seconds is drawn independently of the spawn gap on the next
 			// line, so several ghosts can be visible at once.
-			cors [k] = StartCoroutine (GhostAutoDeactivator (gh, Random.Range (5f, 15f))); // автоматическая деактивация призрака
+			cors [GhostGenerator._ghosts.IndexOf (gh)] = StartCoroutine (GhostAutoDeactivator (gh, Random.Range (5f, 15f))); // автоматическая деактивация призрака
 			yield return new WaitForSeconds (R (5f, 15f)); // Следующий призрак появится через промежуток времени
 
 		}

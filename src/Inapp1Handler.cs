@@ -1,4 +1,3 @@
-using Sample.ClassLibrary;
 using UnityEngine;
 
 //Обработчик для отключения интерстишки и баннера в случае баннерной покупки

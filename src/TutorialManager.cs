@@ -546,7 +546,7 @@ public class TutorialManager : MonoBehaviour
 		}
 		else if ( checkEnergy )
 		{
-			// A missing "charges" key reads as 0, which also ends this step.
+			// Reads the first weapon's charges, the weapon a new player has.
 			if ( GetCharges () < 1 )
 			{
 				checkEnergy = false;
@@ -588,11 +588,11 @@ public class TutorialManager : MonoBehaviour
 
 	void SetCharges ( int charges )
 	{
-		PlayerPrefs.SetInt ( "charges", charges );
+		PlayerPrefs.SetInt ( "Charges0", charges );
 	}
 
 	int GetCharges ()
 	{
-		return PlayerPrefs.GetInt ( "charges" );
+		return PlayerPrefs.GetInt ( "Charges0" );
 	}
 }

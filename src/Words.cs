@@ -62,6 +62,8 @@ public class Words : MonoBehaviour {
 	// Use this for initialization
 	
     void Awake(){
+        if (Application.systemLanguage == SystemLanguage.Russian)
+            SetRussian();
     }
 
     /// <summary>

@@ -37,15 +37,4 @@ namespace Inapp
 			isConsumable = parsed.Parsed().isConsumable;
 		}
 	} 
-
-	public abstract class IPurchaseParser
-	{
-		protected IParseble[] purchases;
-		public PurchasePieceData[] purData;
-		
-		/// <summary>
-		/// Construct does nothing by default, so purData stays null until a subclass fills it.
-		/// </summary>
-		protected virtual void Construct() {}
-	}
 }

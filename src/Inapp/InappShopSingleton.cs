@@ -28,8 +28,8 @@ namespace Inapp
 
         protected InappShopPattern _shop;
         /// <summary>
-        /// Callers read shop, not _shop. It must be assigned before InappBuyButton or
-        /// InappShopInitiator use it.
+        /// Callers read shop, not _shop. The constructor assigns it, so InappBuyButton and
+        /// InappShopInitiator find it set.
         /// </summary>
         public InappShopPattern shop;
 
@@ -38,7 +38,7 @@ namespace Inapp
 
         private InappShopSingleton()
         {
-         
+            shop = new AmazonShop();
         }       
 
     }
