@@ -51,6 +51,15 @@ public abstract class GameTest : IDisposable {
 		throw new Exception ("no ghost came");
 	}
 
+	/// <summary>Aims at a catchable ghost and fires; returns the ghost.</summary>
+	protected static Ghost Catch () {
+		Ghost g = WaitForGhost (x => x.isCatchable);
+		Aim (g.Tr.position);
+		Do ("tap Fire", "wait 1.5");
+		Assert.False (g.Active);
+		return g;
+	}
+
 	/// <summary>Turns the phone, through the gyro, so that the camera looks at the point.</summary>
 	protected static void Aim (Vector3 point) {
 		Transform cam = GameScene.Named ("MainCamera").transform;

@@ -8,17 +8,6 @@ using Xunit;
 /// <summary>One short test for each job of the game, through the scene as the host builds it.</summary>
 public class JobTests : GameTest {
 
-	static readonly Color catchable = new Color (128f / 255f, 128f / 255f, 1f, 1f);
-
-	/// <summary>Aims at a catchable ghost and fires; returns the ghost.</summary>
-	static Ghost Catch () {
-		Ghost g = WaitForGhost (x => x.isCatchable);
-		Aim (g.Tr.position);
-		Do ("tap Fire", "wait 1.5");
-		Assert.False (g.Active);
-		return g;
-	}
-
 	[Fact]
 	public void SceneComesUpWithLabelsCountersAndTheFirstHint () {
 		Do ("wait 0.1");
@@ -82,12 +71,15 @@ public class JobTests : GameTest {
 	public void CatchingAGhostCountsItAndAddsItsPlasma () {
 		Do ("wait 0.1");
 		Ghost g = Catch ();
-		Assert.NotNull (GameScene.Named ("Flash(Clone)"));
+		ParticleSystem flash = Get<ParticleSystem> ("Flash(Clone)");
+		Assert.True (flash.particleCount > 0);
 		Assert.Equal ("1", Text ("GhostsCaught"));
 		Assert.Equal ("1", Text ("UserLevel"));
 		Assert.Equal (1f / 15f, Get<UISprite> ("GhostLine").fillAmount, 3);
 		Assert.Equal (50 + g.Clss, PlayerPrefs.GetInt ("PlasmaCount"));
 		Assert.Equal ((50 + g.Clss).ToString (), Text ("Plasma"));
+		Do ("wait 5");
+		Assert.Equal (0, flash.particleCount);
 	}
 
 	[Fact]
@@ -304,6 +296,7 @@ public class JobTests : GameTest {
 		Assert.False (GameScene.Named ("WebCam").activeSelf);
 		Assert.True (GameScene.Named ("Backdrop").activeSelf);
 		Aim (new Vector3 (10f, 0f, 0f));
+		Assert.NotEqual (Vector3.zero, GameScene.Named ("GunHolder").transform.localEulerAngles);
 		Do ("tap Cam", "accel 0.5 -1 0", "wait 9");
 		Assert.Equal ("Cam:On", Text ("Cam"));
 		Assert.Equal (90f, GameScene.Named ("MainCamera").transform.eulerAngles.y, 1);

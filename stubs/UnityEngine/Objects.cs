@@ -187,9 +187,7 @@ namespace UnityEngine {
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler (value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }
 		public Transform FindChild (string name) { return children.Find (t => t.name == name); }
 
@@ -240,7 +238,7 @@ namespace UnityEngine {
 			}
 		}
 
-		public void StopAllCoroutines () {
+		internal void StopAllCoroutines () {
 			Engine.coroutines.RemoveAll (c => c.owner == this);
 		}
 
