@@ -98,10 +98,12 @@ public static class GameScene {
 		neutral.AddComponent<NeutralPlayer> ().clips = new[] { Clip ("Neutral0", 60f), Clip ("Neutral1", 90f) };
 		hell.AddComponent<HellPlayer> ().clips = new[] { Clip ("Hell0", 60f), Clip ("Hell1", 90f) };
 
+		Make ("GlobalEventManager", null).AddComponent<GlobalEventManager> ();
 		Make ("Words", null).AddComponent<Words> ();
 		GameObject store = Make ("Store", null);
 		store.AddComponent<InappShopInitiator> ();
 		store.AddComponent<BannerChecker> ();
+		store.AddComponent<InappHelp> ();
 
 		// The interface.
 		Transform ui = Make ("UI", null).transform;

@@ -42,6 +42,9 @@ public class JobTests : GameTest {
 		Ghost g = WaitForGhost ();
 		Assert.Equal (g.Level <= 1, g.isCatchable);
 		Assert.Equal (g.ObjectColor, g.Tr.GetChild (0).GetComponent<Renderer> ().material.color);
+		Vector3 start = g.Tr.position;
+		Do ("wait 1");
+		Assert.Equal (new[] { 2, 3, 4, 9, 11, 14, 20, 21, 22 }.Contains (g.Id), g.Tr.position != start);
 		for (int i = 0; i < 60 * 16 && g.Active; i++) {
 			Engine.Frame ();
 		}
