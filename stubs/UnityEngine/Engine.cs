@@ -40,7 +40,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Destroys every object, with OnDisable and OnDestroy, and resets the device.</summary>
-		public static void Unload () {
+		static void Unload () {
 			foreach (GameObject go in objects.ToArray ()) {
 				if (go.transform.parent == null) {
 					Destroy (go);
@@ -118,7 +118,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Calls the named method of the script if it has one, private ones and those of base classes included.</summary>
-		public static object Send (MonoBehaviour mb, string message, params object[] args) {
+		internal static object Send (MonoBehaviour mb, string message, params object[] args) {
 			Type type = mb.GetType ();
 			string key = type.FullName + "." + message + "/" + args.Length;
 			MethodInfo m;
@@ -143,7 +143,7 @@ namespace UnityEngine {
 			return null;
 		}
 
-		public static void Report (Exception e) {
+		internal static void Report (Exception e) {
 			exceptions.Add (e);
 			string trace = e.StackTrace ?? "";
 			Console.WriteLine (e.GetType ().Name + ": " + e.Message + " " + trace.Split ('\n') [0].Trim ());
