@@ -54,7 +54,7 @@ public static class GameScene {
 		Make ("CatchPoint", null).AddComponent<DposGetter> ();
 		Make ("Follower", null).AddComponent<Follower> ().target = cam.transform;
 
-		// The ghosts, 25 hidden objects of which the generator uses those with a weight.
+		// The ghosts, 25 objects: the generator uses and hides those with a weight; the others start hidden.
 		GameObject ghosts = Make ("Ghosts", null);
 		GhostGenerator generator = ghosts.AddComponent<GhostGenerator> ();
 		generator.ghostObjs = new GameObject[25];
@@ -64,7 +64,7 @@ public static class GameScene {
 			g.AddComponent<Collider> ();
 			g.AddComponent<Animator> ();
 			Make ("Body", g.transform).AddComponent<MeshRenderer> ();
-			g.SetActive (false);
+			g.SetActive (GhostGenerator.p [i, 1] > 0f);
 			generator.ghostObjs [i] = g;
 		}
 		ghosts.AddComponent<GhostOperator> ();

@@ -41,8 +41,7 @@ public class BuyWeaponClick : MonoBehaviour {
     void OnClick () {
         if (PlayerPrefs.GetInt("GoldCount") >= 45)
         {
-            // Deducts gold in PlayerPrefs directly, where upgrades send SendUpdateGold instead.
-            PlayerPrefs.SetInt("GoldCount", PlayerPrefs.GetInt("GoldCount") - 45);
+            GlobalEventManager.SendUpdateGold(-45);
             PlayerPrefs.SetInt("Weapon1", 1);
             GlobalEventManager.SendDataUpdate();
 

@@ -27,7 +27,7 @@ public class ChanceGenerator : MonoBehaviour {
 				int rnd = ar [Random.Range (0, ar.Length)];
 				int sum = 0;
 				for (int i = 0; i < chance.Length; i++) {
-					if (rnd < sum) {
+					if (rnd >= sum) {
 						sum += chance [i];
 					}
 				}

@@ -92,12 +92,12 @@ public abstract class Ghost {
 		_a.SetInteger ("Action", state);
 	}
 	public virtual void Activate(Vector3 newPos, Vector3 targetPos) {
-		// Catchable when level ≤ current weapon + 1, so weapon 0 catches levels up to 1 and weapon
-		// 1 levels up to 2.
-		SetObjectColor (_level > PlayerPrefs.GetInt ("CurrentWeapon", 0) + 1 ? false : true);
 		_tr.position = newPos;
 		_targetPos = targetPos;
 		_obj.SetActive (true);
+		// Catchable when level ≤ current weapon + 1, so weapon 0 catches levels up to 1 and weapon
+		// 1 levels up to 2.
+		SetObjectColor (_level > PlayerPrefs.GetInt ("CurrentWeapon", 0) + 1 ? false : true);
 		_active = true;
 	}
 	public virtual void Deactivate() {

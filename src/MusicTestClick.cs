@@ -12,8 +12,8 @@ public class MusicTestClick : MonoBehaviour {
 	public static event MusicTest musicTest;
 
 	void Start () {
-		// An unset key reads as 0 here, while MusicOperator reads it with a default of 1.
-		if (PlayerPrefs.GetInt ("MusicStyle") == id) {
+		// An unset key reads as 1, the style MusicOperator plays by default.
+		if (PlayerPrefs.GetInt ("MusicStyle", 1) == id) {
 			GetComponent<UISprite>().color = Color.green;
 		} else {
 			GetComponent<UISprite>().color = Color.white;

@@ -48,8 +48,8 @@ public class ParticleImploder : MonoBehaviour
 
             for (int j = 0; j < count; j++)
             {
-                particles[Random.Range(0, count)].position = 
-                    Vector3.Lerp(particles[Random.Range(0, count)].position, targetPoint.position,Time.deltaTime * 5);
+                particles[j].position = 
+                    Vector3.Lerp(particles[j].position, targetPoint.position,Time.deltaTime * 5);
                 // Size follows squared distance divided by the frame index, clamped to 0.1 to 0.3.
                 // Example: frame 10 at squared distance 2 gives 0.3*2/10 = 0.06, clamped up to
                 // 0.1.

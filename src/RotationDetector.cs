@@ -11,6 +11,7 @@ public class RotationDetector : MonoBehaviour {
 	private Quaternion rotFix;
 	private Vector3 defaultPos;
 	private Quaternion defaultRot;
+	private Transform parentCam;
 
 	// Use this for initialization
 	void Start () {
@@ -30,12 +31,15 @@ public class RotationDetector : MonoBehaviour {
 
 	void gyroscopeController(){
 
-		Transform parentCam = new GameObject ("CamParent").transform;
+		if (parentCam == null) {
+			parentCam = new GameObject ("CamParent").transform;
+			parentCam.position = transform.position;
+			cameraRotator.parent = parentCam.transform;
+			// The parent is pitched 90° about x so that a phone lying flat maps to the camera looking
+			// straight down, and an upright phone maps to looking forward.
+			parentCam.Rotate (Vector3.right, 90);
+		}
 		parentCam.position = transform.position;
-		cameraRotator.parent = parentCam.transform;
-		// The parent is pitched 90° about x so that a phone lying flat maps to the camera looking
-		// straight down, and an upright phone maps to looking forward.
-		parentCam.Rotate (Vector3.right, 90);
 
 
 		// Flipping z and w converts the device's right-handed attitude into Unity's left-handed

@@ -196,6 +196,8 @@ public class TutorialManager : MonoBehaviour
 
 				SetStep ( 0 );
 
+				userUpgradeCount = 0;
+
 				checkUserUpgrade = true;
 
 				break;
@@ -486,7 +488,7 @@ public class TutorialManager : MonoBehaviour
 
 				startBut.localScale = Vector3.zero;
 
-				proceedBut.localScale = Vector3.zero;
+				proceedBut.localScale = Vector3.one;
 
 				descrRoot.localScale = Vector3.one;
 				descrRoot.localPosition = new Vector3 ( 0f, 0f, 0f );

@@ -115,11 +115,8 @@ public class UIManager : MonoBehaviour
 			case Buttons.weaponsComeBack:
 				SetState(States.WEAPONS);
 				SetState(States.MAIN);
-				// After leaving weapons, sends one change-left event for each of Weapon1 and
-				// Weapon2 that is still zero.
+				// After leaving weapons, sends a change-left event while Weapon1 is not bought.
 				if (PlayerPrefs.GetInt("Weapon1") == 0)
-					GlobalEventManager.SendWpnChangeLeft();
-				if (PlayerPrefs.GetInt("Weapon2") == 0)
 					GlobalEventManager.SendWpnChangeLeft();
 				break;
 			case Buttons.weaponsGoldButton:

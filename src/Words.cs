@@ -116,7 +116,7 @@ public class Words : MonoBehaviour {
         gold_shop = "Магазин Золота";
         gold_coins = "Золотых Монет";
         remove_ads = "Убрать рекламу";
-        full_pack = "Поный пакет";
+        full_pack = "Полный пакет";
         not_enough_money = "Недостаточно средств";
     }
 	

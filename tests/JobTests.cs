@@ -39,17 +39,20 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void GhostsAppearColouredByCatchabilityAndVanishWithAnEffectInTheirColour () {
+		Func<Ghost, Color> body = x => x.Tr.GetChild (0).GetComponent<Renderer> ().material.color;
 		Ghost g = WaitForGhost ();
 		Assert.Equal (g.Level <= 1, g.isCatchable);
-		Assert.Equal (g.ObjectColor, g.Tr.GetChild (0).GetComponent<Renderer> ().material.color);
+		Assert.Equal (g.ObjectColor, body (g));
 		Vector3 start = g.Tr.position;
 		Do ("wait 1");
-		Assert.Equal (new[] { 2, 3, 4, 9, 11, 14, 20, 21, 22 }.Contains (g.Id), g.Tr.position != start);
+		Assert.Equal (new[] { 2, 3, 4, 9, 14, 20, 21, 22 }.Contains (g.Id), g.Tr.position != start);
 		for (int i = 0; i < 60 * 16 && g.Active; i++) {
 			Engine.Frame ();
 		}
 		Assert.False (g.Active);
 		Assert.Contains (Resources.FindObjectsOfTypeAll<ParticleSystem> (), p => p.name == "Vanish(Clone)" && p.transform.position == g.Pos && p.startColor.Equals (g.ObjectColor));
+		Ghost other = WaitForGhost (x => x.isCatchable != g.isCatchable);
+		Assert.Equal (other.ObjectColor, body (other));
 	}
 
 	[Fact]
@@ -81,6 +84,15 @@ public class JobTests : GameTest {
 		Assert.Equal (1f / 15f, Get<UISprite> ("GhostLine").fillAmount, 3);
 		Assert.Equal (50 + g.Clss, PlayerPrefs.GetInt ("PlasmaCount"));
 		Assert.Equal ((50 + g.Clss).ToString (), Text ("Plasma"));
+		Do ("wait 1");
+		Vector3 target = GameScene.Named ("GunHolder").transform.position;
+		ParticleSystem.Particle[] before = new ParticleSystem.Particle[flash.particleCount], after = new ParticleSystem.Particle[flash.particleCount];
+		flash.GetParticles (before);
+		Engine.Frame ();
+		flash.GetParticles (after);
+		for (int i = 0; i < before.Length; i++) {
+			Assert.InRange (Vector3.Distance (after [i].position, target) / Vector3.Distance (before [i].position, target), 0.85f, 0.95f);
+		}
 		Do ("wait 5");
 		Assert.Equal (0, flash.particleCount);
 	}
@@ -166,9 +178,10 @@ public class JobTests : GameTest {
 		Do ("tap BuyWeapon");
 		Assert.Equal (1f, Get<UILabel> ("NotEnough").color.a);
 		PlayerPrefs.SetInt ("GoldCount", 50);
-		Do ("wait 1", "tap BuyWeapon", "wait 0.2");
+		Do ("wait 1", "tap BuyWeapon", "wait 3");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Weapon1"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("GoldCount"));
+		Assert.Equal ("5", Text ("Gold"));
 		Assert.Equal (Vector3.zero, GameScene.Named ("BuyWeapon").transform.localScale);
 		Do ("tap Left", "tap Left");
 		Assert.Equal (0, PlayerPrefs.GetInt ("CurrentWeapon"));
@@ -193,11 +206,12 @@ public class JobTests : GameTest {
 	public void UnpaidPacksGiveNothingAndTheBannerFailureShowsTheMandatoryInterstitial () {
 		Do ("wait 0.1");
 		Ad.crossEnabled = true;
-		Do ("tap Gold10", "tap NoAds", "key Return", "wait 0.1", "cross", "wait 1");
+		Do ("tap NoAds");
+		Assert.False (Ad.crossEnabled);
+		Do ("tap Gold10", "key Return", "wait 0.1", "cross", "wait 1");
 		Assert.Equal (2, Logged ("App store: gold_10 unpaid"));
 		Assert.Equal (2, Logged ("App store: no_ads unpaid"));
 		Assert.Equal (2, Logged ("Ad: mandatory interstitial"));
-		Assert.False (Ad.crossEnabled);
 		Assert.Equal ("0", Text ("Gold"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("NoAds"));
 	}
@@ -259,7 +273,8 @@ public class JobTests : GameTest {
 		Assert.Equal (hint (4), Text ("TutHint"));
 		Do ("tap Profile", "tap WeaponShop");
 		Assert.Equal (hint (5), Text ("TutHint"));
-		Do ("tap Upgrade", "tap UpgradeBack", "tap WeaponsBack", "wait 0.1");
+		Do ("tap Upgrade", "tap BuyForPlasma", "tap WeaponsBack", "wait 0.1");
+		Assert.Equal (1, PlayerPrefs.GetInt ("Weapon0UpgradeLevel"));
 		Assert.Equal ("", Text ("TutHint"));
 		while (PlayerPrefs.GetInt ("Charges0") > 0) {
 			Do ("tap Fire", "wait 1.45");
@@ -273,13 +288,20 @@ public class JobTests : GameTest {
 		}
 		Do ("wait 0.1");
 		Assert.Equal (hint (7), Text ("TutHint"));
-		Do ("tap Profile", "tap Bestiary", "tap BestiaryBack", "tap TabWeapons", "tap Upgrade", "tap BuyForPlasma", "wait 0.1");
+		Do ("tap Profile", "tap Bestiary", "wait 0.1");
+		Assert.Equal ("", Text ("TutHint"));
+		Do ("tap BestiaryBack", "tap TabWeapons", "tap Upgrade", "tap BuyForPlasma", "wait 0.1");
 		Assert.Equal (hint (8), Text ("TutHint"));
+		Assert.Equal (Vector3.one, GameScene.Named ("TutProceed").transform.localScale);
+		Do ("tap TutProceed");
+		Assert.Equal ("", Text ("TutHint"));
 	}
 
 	[Fact]
 	public void MusicStylesCrossFadeAndEachPlayerCyclesItsClips () {
 		Do ("wait 0.1");
+		Assert.Equal (Color.green, Get<UISprite> ("MusicNeutral").color);
+		Assert.True (Get<AudioSource> ("Neutral").volume > Get<AudioSource> ("Heaven").volume);
 		string first = Get<AudioSource> ("Heaven").clip.name;
 		Do ("tap TabSettings", "tap MusicHell", "wait 20");
 		Assert.Equal (2, PlayerPrefs.GetInt ("MusicStyle"));
@@ -300,11 +322,13 @@ public class JobTests : GameTest {
 		Assert.True (GameScene.Named ("Backdrop").activeSelf);
 		Aim (new Vector3 (10f, 0f, 0f));
 		Assert.NotEqual (Vector3.zero, GameScene.Named ("GunHolder").transform.localEulerAngles);
-		Do ("tap Cam", "accel 0.5 -1 0", "wait 9");
+		Do ("tap Cam", "accel 0.5 -1 0.5", "wait 9");
 		Assert.Equal ("Cam:On", Text ("Cam"));
 		Assert.Equal (90f, GameScene.Named ("MainCamera").transform.eulerAngles.y, 1);
 		Assert.Equal (90f, GameScene.Named ("Player").transform.eulerAngles.y, 1);
-		Assert.True (GameScene.Named ("Player").transform.position.z < -1f);
+		Assert.True (GameScene.Named ("Player").transform.position.z < -1f && GameScene.Named ("Player").transform.position.x < -1f);
+		Assert.True (Vector3.Distance (GameScene.Named ("Player").transform.position, GameScene.Named ("MainCamera").transform.position) < 0.01f);
+		Assert.Single (Resources.FindObjectsOfTypeAll<Transform> (), t => t.name == "CamParent");
 		Assert.NotEqual (wisp, GameScene.Named ("Wisp1").transform.localPosition);
 		Assert.NotEqual (gun, GameScene.Named ("GunHolder").transform.localPosition);
 		Assert.True (GameScene.Named ("Follower").transform.position.z < -1f);
@@ -322,7 +346,9 @@ public class JobTests : GameTest {
 		Do ("wait 0.1", "enable SingleWeapon", "wait 0.1", "tap Fire");
 		Assert.Equal (3, PlayerPrefs.GetInt ("Charges0"));
 		Do ("enable ChanceGenerator", "enable PartCol", "wait 0.5");
-		Assert.Equal (10000, Logged ("0"));
+		string[] buckets = { "10", "35", "71", "108" };
+		Assert.Equal (10000, buckets.Sum (Logged));
+		Assert.True (buckets.Count (b => Logged (b) > 0) > 1);
 		Assert.True (Logged ("Particle Collision! Wall") > 0);
 		Do ("enable PlayerPrefsCleaner");
 		Assert.Empty (PlayerPrefs.saved);

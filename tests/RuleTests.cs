@@ -16,6 +16,22 @@ public class RuleTests : GameTest {
 	}
 
 	[Fact]
+	public void AGhostTurnedInTheBeamIsCaughtNearAndFar () {
+		Transform cam = GameScene.Named ("MainCamera").transform;
+		foreach (float distance in new[] { 2f, 10f }) {
+			foreach (float angle in new[] { 30f, 60f, 90f }) {
+				Ghost g = WaitForGhost (x => x.isCatchable);
+				g.Tr.position = cam.position + cam.rotation * new Vector3 (0f, 0f, distance);
+				g.Tr.rotation = cam.rotation * Quaternion.Euler (0f, angle, 0f);
+				Do ("tap Fire");
+				Engine.Frame ();
+				Assert.False (g.Active);
+				Do ("wait 1.5");
+			}
+		}
+	}
+
+	[Fact]
 	public void AGhostOfZeroWeightNeverComesUp () {
 		GhostGenerator.p [0, 1] = 0f;
 		try {
@@ -72,9 +88,6 @@ public class RuleTests : GameTest {
 		Do ("wait 0.1", "tap TabWeapons", "tap Right", "tap WeaponsBack");
 		Assert.Equal (0, PlayerPrefs.GetInt ("CurrentWeapon"));
 		PlayerPrefs.SetInt ("Weapon1", 1);
-		Do ("tap TabWeapons", "tap Right", "tap WeaponsBack");
-		Assert.Equal (0, PlayerPrefs.GetInt ("CurrentWeapon"));
-		PlayerPrefs.SetInt ("Weapon2", 1);
 		Do ("tap TabWeapons", "tap Right", "tap WeaponsBack");
 		Assert.Equal (1, PlayerPrefs.GetInt ("CurrentWeapon"));
 	}

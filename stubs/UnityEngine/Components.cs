@@ -20,18 +20,21 @@ namespace UnityEngine {
 		public Bounds bounds { get { return WorldBounds (transform, center, size); } }
 
 		internal static Bounds WorldBounds (Transform t, Vector3 center, Vector3 size) {
-			Quaternion r = t.rotation;
-			Vector3 e = Vector3.Scale (t.lossyScale, size) / 2f;
+			Vector3 extents = Turned (t.rotation, Vector3.Scale (t.lossyScale, size) / 2f);
+			return new Bounds (t.position + t.rotation * Vector3.Scale (t.lossyScale, center), extents * 2f);
+		}
+
+		/// <summary>The half-size of a box turned by r, along the axes it is turned against.</summary>
+		static Vector3 Turned (Quaternion r, Vector3 e) {
 			Vector3 ax = r * new Vector3 (e.x, 0f, 0f), ay = r * new Vector3 (0f, e.y, 0f), az = r * new Vector3 (0f, 0f, e.z);
-			Vector3 extents = new Vector3 (Math.Abs (ax.x) + Math.Abs (ay.x) + Math.Abs (az.x), Math.Abs (ax.y) + Math.Abs (ay.y) + Math.Abs (az.y), Math.Abs (ax.z) + Math.Abs (ay.z) + Math.Abs (az.z));
-			return new Bounds (t.position + r * Vector3.Scale (t.lossyScale, center), extents * 2f);
+			return new Vector3 (Math.Abs (ax.x) + Math.Abs (ay.x) + Math.Abs (az.x), Math.Abs (ax.y) + Math.Abs (ay.y) + Math.Abs (az.y), Math.Abs (ax.z) + Math.Abs (ay.z) + Math.Abs (az.z));
 		}
 
 		/// <summary>Whether the other's box reaches into this collider's box, seen along this one's own axes.</summary>
 		bool Reaches (Collider other) {
-			Bounds b = other.bounds;
-			Vector3 p = Quaternion.Inverse (transform.rotation) * (b.center - transform.position) - Vector3.Scale (transform.lossyScale, center);
-			Vector3 e = Vector3.Scale (transform.lossyScale, size) / 2f + b.extents;
+			Quaternion back = Quaternion.Inverse (transform.rotation);
+			Vector3 p = back * (other.bounds.center - transform.position) - Vector3.Scale (transform.lossyScale, center);
+			Vector3 e = Vector3.Scale (transform.lossyScale, size) / 2f + Turned (back * other.transform.rotation, Vector3.Scale (other.transform.lossyScale, other.size) / 2f);
 			return Math.Abs (p.x) <= Math.Abs (e.x) && Math.Abs (p.y) <= Math.Abs (e.y) && Math.Abs (p.z) <= Math.Abs (e.z);
 		}
 

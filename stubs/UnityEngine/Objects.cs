@@ -98,7 +98,7 @@ namespace UnityEngine {
 			return default (T);
 		}
 
-		/// <summary>Components of this object and all below it, inactive ones included.</summary>
+		/// <summary>Components of this object and of the active objects below it.</summary>
 		public T[] GetComponentsInChildren<T> () {
 			List<T> found = new List<T> ();
 			Collect (found);
@@ -112,7 +112,9 @@ namespace UnityEngine {
 				}
 			}
 			foreach (Transform t in transform.children) {
-				t.gameObject.Collect (found);
+				if (t.gameObject.activeInHierarchy) {
+					t.gameObject.Collect (found);
+				}
 			}
 		}
 
