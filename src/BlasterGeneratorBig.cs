@@ -65,7 +65,7 @@ public class BlasterGeneratorBig : MonoBehaviour {
 				cntr++;
 			}
 			blaster.SetVertexCount (cntr+1);
-			blaster.SetPosition (cntr, startPoint);
+			blaster.SetPosition (cntr, endPoint);
 		} else {
 			blaster.SetVertexCount (2);
 			blaster.SetPosition (0, startPoint);

@@ -11,6 +11,7 @@ public class GhostCountSetter : MonoBehaviour
 
 	private Camera cam;
 	private Vector3 posi;
+	private Coroutine labelCor;
 
 	private void Start()
 	{
@@ -54,7 +55,12 @@ public class GhostCountSetter : MonoBehaviour
 	{
 		// Uses posi from the most recent flash event, so a flash must arrive before the ghost
 		// class event for the label to start at the right place.
-		StartCoroutine(LabelAnimator(label,label2,clss,posi));
+		// A new "+N" takes over the label, so the earlier one's wait must not clear it.
+		if (labelCor != null)
+		{
+			StopCoroutine(labelCor);
+		}
+		labelCor = StartCoroutine(LabelAnimator(label,label2,clss,posi));
 		ShowCount();
 		Debug.Log("ghost count");
 	}

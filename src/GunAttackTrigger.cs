@@ -15,6 +15,9 @@ public class GunAttackTrigger : MonoBehaviour {
 	void OnTriggerEnter(Collider col) {
 		if (col.tag == "ghost") {
 			int id = GetId (col.gameObject);
+			if (id < 0) {
+				return;
+			}
 			if (GhostGenerator._ghosts [id].isCatchable) {
 				GlobalEventManager.SendCatched (id);
 				GlobalEventManager.SendFlash (TruePos(GhostGenerator._ghosts [id].Tr), 0, true);

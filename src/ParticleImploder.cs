@@ -6,6 +6,13 @@ public class ParticleImploder : MonoBehaviour
     public Transform targetPoint;
     private ParticleSystem particleSystem;
     private Coroutine cor;
+    private float emissionRate;
+
+    void Awake()
+    {
+        emissionRate = GetComponent<ParticleSystem>().emissionRate;
+    }
+
     void OnEnable()
     {
         particleSystem = GetComponent<ParticleSystem>();
@@ -25,6 +32,8 @@ public class ParticleImploder : MonoBehaviour
     /// </summary>
     IEnumerator Implode()
     {
+        // Each run emits at the system's own rate again, as the last one stopped emission.
+        particleSystem.emissionRate = emissionRate;
         particleSystem.Clear();
         particleSystem.Simulate(particleSystem.duration);
         particleSystem.Play();

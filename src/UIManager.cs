@@ -208,7 +208,7 @@ public class UIManager : MonoBehaviour
 				weaponsAlpha = 0f;
 				shopAlpha = 0f;
 				ratingAlpha = 0f;
-				// settingsAlpha is left as it was in this state.
+				settingsAlpha = 0f;
 				bestiaryAlpha = 0f;
 				mainRadar.localScale = Vector3.zero;
 				cantCatchPush.localScale = Vector3.one;

@@ -46,6 +46,17 @@ public class WeaponShoot : MonoBehaviour {
 	}
 	void OnDisable() {
 		GlobalEventManager.click -= ClickReceiver;
+		// A shot cut short by disabling ends as Shot would end it, so the weapon fires and
+		// recharges again.
+		for (int i = 0; cor != null && i < cor.Length; i++) {
+			if (cor [i] != null) {
+				StopCoroutine (cor [i]);
+				GlobalEventManager.SendShoot (i, false);
+				BlasterSoundPlay.instance.PlayEnd ();
+				cor [i] = null;
+				locked [i] = false;
+			}
+		}
 	}
 	void ClickReceiver (int n) {
 		// Click code 110 means fire. With no charges, 111 is sent instead.
@@ -81,6 +92,7 @@ public class WeaponShoot : MonoBehaviour {
 			yield return new WaitForSeconds (0.02f);
 		}
 		gunModel[id].localPosition = gunModelDefaultPosition[id];
+		gunModel[id].localRotation = Quaternion.Euler (gunModelDefaultRotation[id]);
 	}
 	/// <summary>
 	/// Timeline: the beam turns on with the begin sound, the loop sound starts at 0.1 s, and the

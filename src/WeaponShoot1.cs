@@ -38,6 +38,15 @@ public class WeaponShoot1 : MonoBehaviour {
 	}
 	void OnDisable() {
 		GlobalEventManager.click -= ClickReceiver;
+		// A shot cut short by disabling ends as Shot would end it, so the weapon fires and
+		// recharges again.
+		if (cor != null) {
+			StopCoroutine (cor);
+			GlobalEventManager.SendShoot (0, false);
+			BlasterSoundPlay.instance.PlayEnd ();
+			cor = null;
+			locked = false;
+		}
 	}
 	void ClickReceiver (int n) {
 		// Click code 110 means fire. An empty weapon answers with 111.
@@ -70,6 +79,7 @@ public class WeaponShoot1 : MonoBehaviour {
 			yield return new WaitForSeconds (0.02f);
 		}
 		gunModel.localPosition = gunModelDefaultPosition;
+		gunModel.localRotation = Quaternion.Euler (gunModelDefaultRotation);
 	}
 	/// <summary>
 	/// Beam on at 0, loop sound at 0.1 s, beam off at 1.4 s. Clearing cor releases both the click

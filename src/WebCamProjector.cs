@@ -19,6 +19,19 @@ public class WebCamProjector : MonoBehaviour {
 		re = GetComponent<Renderer> ();
 		webcamTexture.Play();
 	}
+
+	// The camera is let go while the view is off and taken again when it comes back.
+	void OnEnable () {
+		if (webcamTexture != null) {
+			webcamTexture.Play ();
+		}
+	}
+
+	void OnDisable () {
+		if (webcamTexture != null) {
+			webcamTexture.Stop ();
+		}
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -64,6 +64,10 @@ public class JobTests : GameTest {
 		Assert.True (Get<Animation> ("Gun0").isPlaying);
 		Do ("wait 0.5");
 		Assert.Equal ("BlasterLoop", Get<AudioSource> ("BlasterSound").clip.name);
+		Transform beam = GameScene.Named ("Beam0").transform;
+		for (int i = 2; i < 5; i++) {
+			Assert.Equal (beam.GetChild (i - 1).position, beam.GetComponentsInChildren<LineRenderer> () [i].positions.Last ());
+		}
 		Do ("wait 1");
 		Assert.False (GameScene.Named ("Beam0").activeSelf);
 		Assert.Equal ("BlasterEnd", Get<AudioSource> ("BlasterSound").clip.name);
@@ -71,6 +75,11 @@ public class JobTests : GameTest {
 		Do ("wait 0.1", "tap Fire");
 		Assert.False (GameScene.Named ("Beam0").activeSelf);
 		Assert.Equal (Vector3.one, GameScene.Named ("Power").transform.localScale);
+		PlayerPrefs.SetInt ("Charges0", 2);
+		Do ("tap Fire", "wait 0.3", "disable GunHolder", "enable GunHolder");
+		Assert.False (GameScene.Named ("Beam0").activeSelf);
+		Do ("tap Fire");
+		Assert.Equal (0, PlayerPrefs.GetInt ("Charges0"));
 	}
 
 	[Fact]
@@ -95,6 +104,8 @@ public class JobTests : GameTest {
 		}
 		Do ("wait 5");
 		Assert.Equal (0, flash.particleCount);
+		Do ("disable Flash(Clone)", "enable Flash(Clone)");
+		Assert.True (flash.particleCount > 0);
 	}
 
 	[Fact]
@@ -319,11 +330,13 @@ public class JobTests : GameTest {
 		Do ("tap Cam");
 		Assert.Equal ("Cam:Off", Text ("Cam"));
 		Assert.False (GameScene.Named ("WebCam").activeSelf);
+		Assert.False (Get<WebCamProjector> ("WebCam").webcamTexture.isPlaying);
 		Assert.True (GameScene.Named ("Backdrop").activeSelf);
 		Aim (new Vector3 (10f, 0f, 0f));
 		Assert.NotEqual (Vector3.zero, GameScene.Named ("GunHolder").transform.localEulerAngles);
 		Do ("tap Cam", "accel 0.5 -1 0.5", "wait 9");
 		Assert.Equal ("Cam:On", Text ("Cam"));
+		Assert.True (Get<WebCamProjector> ("WebCam").webcamTexture.isPlaying);
 		Assert.Equal (90f, GameScene.Named ("MainCamera").transform.eulerAngles.y, 1);
 		Assert.Equal (90f, GameScene.Named ("Player").transform.eulerAngles.y, 1);
 		Assert.True (GameScene.Named ("Player").transform.position.z < -1f && GameScene.Named ("Player").transform.position.x < -1f);

@@ -200,6 +200,10 @@ namespace UnityEngine {
 		public void Play () {
 			isPlaying = true;
 		}
+
+		public void Stop () {
+			isPlaying = false;
+		}
 	}
 
 	[AttributeUsage (AttributeTargets.Field)]
