@@ -8,7 +8,7 @@ public class Example : IHandlerInapp
 		// Return starts a purchase through the buy button on this same object, so that button has
 		// to be attached beside this handler.
 		if( Input.GetKeyDown( KeyCode.Return ) ) {
-			(GetComponent<InappBuyButton>() as InappBuyButton).InitPurchase(); 
+			GetComponent<InappBuyButton>().InitPurchase(); 
 		}
 	}
 }

@@ -18,7 +18,7 @@ public class FlashOperator : MonoBehaviour
 		GameObject temp;
 
 		// weaponId indexes prefab directly, so every raised id needs a matching entry.
-		temp = Instantiate(prefab[weaponId], pos, Quaternion.identity) as GameObject;
+		temp = Instantiate(prefab[weaponId], pos, Quaternion.identity);
 
 		// Replaces the prefab's own scale with a uniform 2.
 		temp.transform.localScale = Vector3.one * 2.0f;

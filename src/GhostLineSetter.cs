@@ -39,6 +39,6 @@ public class GhostLineSetter : MonoBehaviour
 		for(int i=1;i<26;i++)
 			if(PlayerPrefs.GetInt("CatchedGhost"+i,0) == 1)
 				cnt++;
-		sprite.fillAmount = (float)cnt/(float)maxLevels;
+		sprite.fillAmount = (float)cnt/maxLevels;
 	}
 }

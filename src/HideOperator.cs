@@ -18,7 +18,7 @@ public class HideOperator : MonoBehaviour
 		GameObject temp;
 
 		// Every vanish uses prefab[0]; only the colour varies.
-		temp = Instantiate(prefab[0], pos, Quaternion.identity) as GameObject;
+		temp = Instantiate(prefab[0], pos, Quaternion.identity);
 
         temp.transform.localScale = Vector3.one;
         // The prefab must carry a ParticleSystem.

@@ -24,7 +24,7 @@ public class RadarBig : MonoBehaviour
 
 		for (int i = 1; i < count; i++)
 		{
-			dot[i] = (Instantiate(donorDot, donorDot.transform.position, Quaternion.identity) as GameObject).transform;
+			dot[i] = Instantiate(donorDot, donorDot.transform.position, Quaternion.identity).transform;
 			dot[i].parent = donorDot.transform.parent;
 			dot[i].localScale = Vector3.one;
 			dotSprite[i] = dot[i].GetComponent<UISprite>();

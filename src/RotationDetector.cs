@@ -34,7 +34,7 @@ public class RotationDetector : MonoBehaviour {
 		if (parentCam == null) {
 			parentCam = new GameObject ("CamParent").transform;
 			parentCam.position = transform.position;
-			cameraRotator.parent = parentCam.transform;
+			cameraRotator.parent = parentCam;
 			// The parent is pitched 90° about x so that a phone lying flat maps to the camera looking
 			// straight down, and an upright phone maps to looking forward.
 			parentCam.Rotate (Vector3.right, 90);

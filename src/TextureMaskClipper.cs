@@ -33,7 +33,7 @@ public class TextureMaskClipper : MonoBehaviour
 	private void Update ()
 	{
 		maxSize = 300f * tex.width / tex.height;
-		size = Mathf.Clamp(size,0.1f,TextureMaskClipper.maxSize);
+		size = Mathf.Clamp(size,0.1f,maxSize);
 		// Size is a percentage; 100 gives a uv scale of 1, 50 gives 2, which zooms out.
 		_size = 1f/(0.01f*size);
 		baseOnHeight = tex.height>tex.width;
@@ -44,7 +44,7 @@ public class TextureMaskClipper : MonoBehaviour
 	private Vector2 CheckuvWH(bool b)
 	{
 		// Keeps the uv rect at the texture's aspect along its longer side.
-		return b?new Vector2((float)tex.width/(float)tex.height,1):new Vector2(1,(float)tex.height/(float)tex.width);
+		return b?new Vector2((float)tex.width/tex.height,1):new Vector2(1,(float)tex.height/tex.width);
 	}
 
 	private Vector2 CheckuvPosition(Vector2 pos,Vector2 rect)
