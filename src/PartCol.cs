@@ -17,7 +17,6 @@ public class PartCol : MonoBehaviour {
 	/// </summary>
 	void OnParticleCollision(GameObject Coll)
 	{
-		int res = Random.Range(    0    , 100 );
 		Debug.Log("Particle Collision! " + Coll.name);
 	}
 }

@@ -143,19 +143,16 @@ public class WeaponShoot : MonoBehaviour {
 		return PlayerPrefs.GetInt ("CurrentWeapon", 0);
 	}
 	private void SetCharges(int charges, int id) {
-		int wpnId = id;
 		// Keys are "Charges0" and "Charges1". A missing key reads as 0 charges.
-		PlayerPrefs.SetInt ("Charges" + wpnId.ToString(), charges);
+		PlayerPrefs.SetInt ("Charges" + id, charges);
 	}
 	private int GetCharges(int id) {
-		int wpnId = id;
-		return PlayerPrefs.GetInt ("Charges" + wpnId.ToString(), 0);
+		return PlayerPrefs.GetInt ("Charges" + id, 0);
 	}
 	private int MaxCharges(int id) {
-		int wpnId = id;
-		int upgradeLevel = PlayerPrefs.GetInt ("Weapon"+wpnId.ToString()+"UpgradeLevel", 0);
+		int upgradeLevel = PlayerPrefs.GetInt ("Weapon"+id+"UpgradeLevel", 0);
 		// The upgrade level indexes the second dimension of the table directly, so it must stay
 		// within the table's levels.
-		return WeaponsDataSetted.chargesLevels [wpnId, upgradeLevel];
+		return WeaponsDataSetted.chargesLevels [id, upgradeLevel];
 	}
 }

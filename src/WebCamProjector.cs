@@ -10,13 +10,12 @@ public class WebCamProjector : MonoBehaviour {
 		transform.localRotation = Quaternion.Euler (new Vector3 (0,0,-90));
 		// With no device name, the default camera is used.
 		webcamTexture = new WebCamTexture();
-		Renderer r = GetComponent<Renderer>();
+		re = GetComponent<Renderer> ();
 
 		// The requested size is only a hint. The device picks the nearest mode it supports.
 		webcamTexture.requestedHeight = 300; 
 		webcamTexture.requestedWidth = 200;
-		r.material.mainTexture = webcamTexture;
-		re = GetComponent<Renderer> ();
+		re.material.mainTexture = webcamTexture;
 		webcamTexture.Play();
 	}
 

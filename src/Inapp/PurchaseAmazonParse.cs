@@ -20,14 +20,12 @@ namespace Inapp
         PurchasePieceData IParseble.Parsed()
         {
             // Any itemType other than "ENTITLED" is treated as consumable.
-            var toRet = new PurchasePieceData(myName, //SKU
+            return new PurchasePieceData(myName, //SKU
                 obj.GetField("title").str,            //Title
                 obj.GetField("description").str,      //Description
                 obj.GetField("price").str,            //Price
                 (obj.GetField("itemType").str != "ENTITLED")    //Is Consumable
                 );
-             
-            return toRet;
         }
 
         /// <summary>

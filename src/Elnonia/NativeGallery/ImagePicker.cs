@@ -6,7 +6,6 @@ namespace Elnonia.NativeGallery
 	public class ImagePicker
 	{
         private static Action<Texture2D> _callback;
-        private static Action<Texture2D> np;
 
 		public static void OpenGallery(Action<Texture2D> callback)
 		{
