@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Caches the UITexture; the size field isn't used in the shown code.
+/// Caches the UITexture; nothing reads the size field.
 /// </summary>
 public class AvatarImageAspect : MonoBehaviour
 {

@@ -74,10 +74,10 @@ public class BlasterGeneratorBig : MonoBehaviour {
 
 	}
 
-	private Vector3 Randomize(Vector3 newVector, float devation) {
+	private Vector3 Randomize(Vector3 newVector, float deviation) {
 		// Adds up to ±deviation on each axis and then renormalises. With 0.1 the result is a unit
 		// vector tilted only slightly off the direction to the end.
-		newVector += new Vector3 (Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f)) * devation;
+		newVector += new Vector3 (Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f)) * deviation;
 		newVector.Normalize ();
 		return newVector;
 	}

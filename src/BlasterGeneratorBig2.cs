@@ -70,8 +70,8 @@ public class BlasterGeneratorBig2 : MonoBehaviour {
 
 	}
 
-	private Vector3 Randomize(Vector3 newVector, float devation) {
-		newVector += new Vector3 (Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f)) * devation;
+	private Vector3 Randomize(Vector3 newVector, float deviation) {
+		newVector += new Vector3 (Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f), Random.Range (-1.0f, 1.0f)) * deviation;
 		newVector.Normalize ();
 		return newVector;
 	}

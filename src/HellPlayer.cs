@@ -27,7 +27,7 @@ public class HellPlayer : MonoBehaviour {
 
 	void Play(int n)
 	{
-		au.clip = clips[i];
+		au.clip = clips[n];
 		au.Play();
 	}
 }

@@ -23,10 +23,10 @@ public class MoveDetector : MonoBehaviour {
 			Mathf.Round(Mathf.Sin(cameraRotator.eulerAngles.z * Mathf.Deg2Rad) * 100.0f) / 100.0f);
 
 		// Rounding to hundredths discards accelerometer noise below 0.005.
-		Vector3 gyro = new Vector3(Mathf.Round(Input.acceleration.x * 100.0f) / 100.0f, Mathf.Round(Input.acceleration.y * 100.0f) / 100.0f, Mathf.Round(Input.acceleration.z * 100.0f) / 100.0f);
+		Vector3 acceleration = new Vector3(Mathf.Round(Input.acceleration.x * 100.0f) / 100.0f, Mathf.Round(Input.acceleration.y * 100.0f) / 100.0f, Mathf.Round(Input.acceleration.z * 100.0f) / 100.0f);
 		// Axes pair crosswise: camera x with acceleration z, and camera z with acceleration x.
-		Vector3 move = new Vector3 (cam.x + gyro.z, cam.y + gyro.y, cam.z + gyro.x);
-		textData.text = cam + "\n" + gyro + "\n" + move + "\n" + cameraRotator.eulerAngles.y + "\n" + Mathf.Round(Mathf.Abs(cameraRotator.eulerAngles.sqrMagnitude - prevRot) * 100f) / 100f;
+		Vector3 move = new Vector3 (cam.x + acceleration.z, cam.y + acceleration.y, cam.z + acceleration.x);
+		textData.text = cam + "\n" + acceleration + "\n" + move + "\n" + cameraRotator.eulerAngles.y + "\n" + Mathf.Round(Mathf.Abs(cameraRotator.eulerAngles.sqrMagnitude - prevRot) * 100f) / 100f;
 
 		// Movement is skipped during fast turns. Example: yaw going from 10 to 11 raises the
 		// squared angle magnitude by 21, well under the 100 limit.
